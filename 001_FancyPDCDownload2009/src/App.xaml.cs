@@ -1,5 +1,6 @@
 using System;
 using System.Windows;
+using Castle.Core.Logging;
 using Castle.Facilities.Logging;
 using Castle.Windsor;
 using Caliburn.Castle;
@@ -11,12 +12,11 @@ using Caliburn.PresentationFramework.Views;
 using Castle.MicroKernel.Registration;
 using Microsoft.Practices.Composite;
 using Microsoft.Practices.Composite.Modularity;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using FancyPDCDownload2009.Domain.Services;
 using FancyPDCDownload2009.Domain.Contracts;
 using FancyPDCDownload2009.Presenters;
 using FancyPDCDownload2009.Modules.Main;
-using FancyPDCDownload2009.Domain.Entities;
 
 namespace FancyPDCDownload2009
 {
@@ -30,7 +30,7 @@ namespace FancyPDCDownload2009
             var container = new WindsorContainer();
             var windsorAdapter = new WindsorAdapter(container);
 
-            container.AddFacility("logging", new LoggingFacility(LoggerImplementation.NLog));
+            container.AddFacility<LoggingFacility>(f => f.LogUsing<TraceLoggerFactory>());
 
             // ShellPresenter is registered under both its class and IShowNotification so one
             // component serves the shell and anything asking for notifications.

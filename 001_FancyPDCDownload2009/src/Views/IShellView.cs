@@ -1,0 +1,6 @@
+namespace FancyPDCDownload2009.Views
+{
+    public interface IShellView
+    {
+    }
+}

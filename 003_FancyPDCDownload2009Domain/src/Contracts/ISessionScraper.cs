@@ -1,0 +1,7 @@
+namespace FancyPDCDownload2009.Domain.Contracts
+{
+    public interface ISessionScraper
+    {
+        PdcSessions GetAllSessions(string fileName);
+    }
+}

@@ -1,0 +1,7 @@
+namespace FancyPDCDownload2009.Domain.Contracts
+{
+    public interface IShowNotification
+    {
+        void ShowNotification(string title, string message);
+    }
+}

@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace FancyPDCDownload2009.Domain
+{
+    public class PdcSessions : List<PdcSession>
+    {
+    }
+}
