@@ -33,7 +33,7 @@ namespace Caliburn.Core
             return this;
         }
 
-        public void AddStep(Action step)
+        internal void AddStep(Action step)
         {
             _steps.Add(step);
         }
