@@ -32,17 +32,19 @@ namespace FancyPDCDownload2009.Modules.Main.Views
 
         private void OpenDownloadLocationDialogExecuted(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
         {
-            var folderDialog = new FolderBrowserDialog();
-            var result = folderDialog.ShowDialog();
-
-            switch (result)
+            using (var folderDialog = new FolderBrowserDialog())
             {
-                // Only OK or Yes changes the location; cancelling keeps the previous folder or the
-                // placeholder.
-                case System.Windows.Forms.DialogResult.OK:
-                case System.Windows.Forms.DialogResult.Yes:
-                    Model.DownloadLocation = folderDialog.SelectedPath;
-                    break;
+                var result = folderDialog.ShowDialog();
+
+                switch (result)
+                {
+                    // Only OK or Yes changes the location; cancelling keeps the previous folder or the
+                    // placeholder.
+                    case System.Windows.Forms.DialogResult.OK:
+                    case System.Windows.Forms.DialogResult.Yes:
+                        Model.DownloadLocation = folderDialog.SelectedPath;
+                        break;
+                }
             }
         }
 
