@@ -74,8 +74,7 @@ namespace FancyPDCDownload2009
         [STAThread]
         public static void Main()
         {
-            App app = new FancyPDCDownload2009.App();
-            app.Run();
+            new App().Run();
         }
     }
 }
